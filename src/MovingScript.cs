@@ -29,7 +29,7 @@ public class MovingScript
     // A walker that turns gets its new animation here.
     public static void setMovement(Animator animator, Transform transform, Dir direction, float sideX, float sideY, float speed)
     {
-        transform.Translate(new Vector3(sideX, sideY, sideY) * speed * Time.deltaTime);
+        transform.Translate(new Vector3(sideX, sideY, 0) * speed * Time.deltaTime);
         if (direction != Dir.NONE && (int)direction != animator.GetInteger("Direction"))
         {
             setAnimation(animator, direction, transform);

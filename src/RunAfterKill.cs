@@ -39,7 +39,7 @@ public class RunAfterKill : MonoBehaviour
             // put.
             var x = target.transform.position.x - gameObject.transform.position.x;
             var y = target.transform.position.y - gameObject.transform.position.y;
-            Vector3 direction = new Vector3(x, y, y);        //Calculamos la dirección
+            Vector3 direction = new Vector3(x, y, 0);        //Calculamos la dirección
             direction = direction.normalized;
             transform.Translate(direction * speed * Time.deltaTime);
         }

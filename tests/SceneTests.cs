@@ -60,7 +60,7 @@ public class SceneTests
         var stabber = Build("Stabber");
         Assert.True(Play(1.9f, stabber).y < -3);
         Assert.True(Play(1.3f, stabber).y > -1.5f);
-        Play(0.8f, stabber);
+        Play(0.3f, stabber);
         Assert.Equal(1, Get("Stabber", "Special"));
         Assert.False(stabber.GetComponent<RunAfterKill>().enabled);
         Play(0.4f, stabber);
@@ -71,12 +71,13 @@ public class SceneTests
     public void RunAfterTheKill()
     {
         var stabber = Build("Stabber");
-        var x = Play(4.5f, stabber).x;
+        var x = Play(4f, stabber).x;
         Assert.True(Play(0.5f, stabber).x > x + 1);
         x = Play(0.5f, stabber).x;
         Assert.True(stabber.GetComponent<AudioSource>().isPlaying);
         Assert.Equal(4, Get("Soldier2", "Special"));
         Assert.Equal(x, Play(0.2f, stabber).x);
+        Assert.Equal(-4, stabber.transform.position.z);
     }
 
     [Fact]
