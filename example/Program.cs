@@ -33,7 +33,7 @@ public partial class Program
     static GameObject Create(string name, float y, bool queued)
     {
         var o = new GameObject(name);
-        o.transform.position = new Vector3(0, y, y);
+        o.transform.position = new Vector3(0, y, 0);
         o.AddComponent<Animator>();
         o.AddComponent<Collider2D>();
         if (queued)

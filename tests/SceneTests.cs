@@ -77,7 +77,7 @@ public class SceneTests
         Assert.True(stabber.GetComponent<AudioSource>().isPlaying);
         Assert.Equal(4, Get("Soldier2", "Special"));
         Assert.Equal(x, Play(0.2f, stabber).x);
-        Assert.Equal(-4, stabber.transform.position.z);
+        Assert.Equal(0, stabber.transform.position.z);
     }
 
     [Fact]
