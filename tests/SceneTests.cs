@@ -35,7 +35,7 @@ public class SceneTests
         Assert.Equal((int)Dir.DOWN, Get("Player", "Direction"));
         Input.axes["Vertical"] = 0;
         Play(0.1f, player);
-        Assert.Equal(0, Get("Player", "Direction"));
+        Assert.Equal((int)Dir.NONE, Get("Player", "Direction"));
     }
 
     [Fact]
